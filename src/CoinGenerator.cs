@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class CoinGenerator : MonoBehaviour {
+
+
+	private int howMuchToPlant = 6;
+	private int Intencity = 30; //one fish per n-ths points
+
+
+	private GameObject currentLevel; 
+
+
+//получить список координат OFFLINE для полигонов уровня
+	public GameObject coinPrefab;
+	GameObject[] maps;
+	List<Vector2[]> PointsOfMapPolygon = new List<Vector2[]>();
+
+	void Start () {
+
+		// LevelNumber is 1-based, so level N is child N-1; each level needs "Map" and "Coins"
+		// children.
+		currentLevel = transform.GetChild(Interface.LevelNumber-1).FindChild("Map").gameObject;
+		int mapsCount = currentLevel.transform.childCount;
+		maps = new GameObject[mapsCount];
+
+		//fill maps array
+		for (int i = 0; i < mapsCount; i++) {
+			maps[i] = currentLevel.transform.GetChild(i).gameObject;
+		}
+
+		//for each map fill poligon points
+		for (int i = 0; i < maps.Length; i++)
+		{
+			Vector2[] points = maps[i].GetComponent<PolygonCollider2D>().points;
+			PointsOfMapPolygon.Add(points);
+		}
+
+
+
+
+
+//делим 
+
+		for (int i = 0; i < maps.Length; i++) {	
+			
+			// Spacing is a tenth of the outline, e.g. 200 points gives coins at points 20, 40 …
+			// 180.
+			Intencity = PointsOfMapPolygon[i].Length/10;
+			for (int j = 0; j < PointsOfMapPolygon[i].Length-5; j++) {
+				// Skips the first 16 points and, via the loop bound, the last 5.
+				if (j>15 && j%Intencity == 0) {//_________________добавлен фильтр на начало уровня.
+					// All six copies go to the same spot, so they stack.
+					for (int k = 0; k < howMuchToPlant; k++) {
+						GameObject fish = Instantiate(coinPrefab, maps[i].transform);
+						fish.transform.localPosition = new Vector2(PointsOfMapPolygon[i][j].x, PointsOfMapPolygon[i][j].y+0.2f);
+						// Position is set in the map's local space first; reparenting keeps that
+						// world position.
+						fish.transform.SetParent(transform.GetChild(Interface.LevelNumber-1).FindChild("Coins").transform);
+					}
+				}
+			}
+		}
+	}
+
+}
