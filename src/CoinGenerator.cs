@@ -50,10 +50,10 @@ public class CoinGenerator : MonoBehaviour {
 			for (int j = 0; j < PointsOfMapPolygon[i].Length-5; j++) {
 				// Skips the first 16 points and, via the loop bound, the last 5.
 				if (j>15 && j%Intencity == 0) {//_________________добавлен фильтр на начало уровня.
-					// All six copies go to the same spot, so they stack.
+					// Coin k goes at point j+k, so each spot gives a row of six along the ground.
 					for (int k = 0; k < howMuchToPlant; k++) {
 						GameObject fish = Instantiate(coinPrefab, maps[i].transform);
-						fish.transform.localPosition = new Vector2(PointsOfMapPolygon[i][j].x, PointsOfMapPolygon[i][j].y+0.2f);
+						fish.transform.localPosition = new Vector2(PointsOfMapPolygon[i][j+k].x, PointsOfMapPolygon[i][j+k].y+0.2f);
 						// Position is set in the map's local space first; reparenting keeps that
 						// world position.
 						fish.transform.SetParent(transform.GetChild(Interface.LevelNumber-1).FindChild("Coins").transform);

@@ -4,12 +4,14 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Text;
 using System.Net;
+using AppodealAds.Unity.Api;
+using AppodealAds.Unity.Common;
 
 /// <summary>
 /// Menu controller: keeps coins and dollars in PlayerPrefs, hands out daily rewards, gates rewarded
 /// videos with a three-hour cooldown and switches between menu panels.
 /// </summary>
-public class MenuScript : MonoBehaviour
+public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
 {
     /// <summary>
     /// Static, so it survives scene reloads; the daily reward check runs only on the first menu
@@ -45,6 +47,8 @@ public class MenuScript : MonoBehaviour
     {
         // A blocking web request made in Awake, so menu start waits until it succeeds or throws.
         isInternetConnections = CheckForInternetConnection();
+        Appodeal.initialize(appKey, Appodeal.NON_SKIPPABLE_VIDEO);
+        Appodeal.setNonSkippableVideoCallbacks(this);
         // The "Coins" key marks a fresh install; all defaults are written together so the later
         // parsing code finds every key it reads.
         if (PlayerPrefs.HasKey("Coins") == false)
@@ -167,7 +171,7 @@ public class MenuScript : MonoBehaviour
 
     public void LookAdvert()
     {
-
+        Appodeal.show(Appodeal.NON_SKIPPABLE_VIDEO);
     }
 
     /// <summary>

@@ -31,7 +31,7 @@ public class bridgeTime : MonoBehaviour {
         if (UpperBridge)     //Проверяем, поднимающийся ли у нас получается элемент
         {
             // The loop stops before the last element, which keeps the base height. With
-            // countImpair 5 and UpperBridge set, the y offsets are 0, .02, .04, .06, .04, 0.
+            // countImpair 5 and UpperBridge set, the y offsets are 0, .02, .04, .04, .02, 0.
             for (int i = 1; i < bridge.Length - 1; i++)
             {
                 if (i <= iter)
@@ -41,7 +41,7 @@ public class bridgeTime : MonoBehaviour {
                 }
                 else if (i == iter + 1)     //Сохраняем позицию предыдущего
                 {
-                    bridge[i].transform.localPosition = new Vector3(bridge[i].transform.localPosition.x, bridge[i - 1].transform.localPosition.y + offsetY);
+                    bridge[i].transform.localPosition = new Vector3(bridge[i].transform.localPosition.x, bridge[i - 1].transform.localPosition.y);
                 }
                 else //Если элемент проскочил по индексу середину, ставим его ниже, чем предыдущий
                 {
@@ -52,7 +52,7 @@ public class bridgeTime : MonoBehaviour {
         else     //Аналогично обычному
         {
             // This mirrors the loop above with the signs swapped. With countImpair 5, the offsets
-            // are 0, -.02, -.04, -.06, -.04, 0.
+            // are 0, -.02, -.04, -.04, -.02, 0.
             for (int i = 1; i < bridge.Length - 1; i++)
             {
                 if (i <= iter)
@@ -61,7 +61,7 @@ public class bridgeTime : MonoBehaviour {
                 }
                 else if (i == iter + 1)
                 {
-                    bridge[i].transform.localPosition = new Vector3(bridge[i].transform.localPosition.x, bridge[i - 1].transform.localPosition.y - offsetY);
+                    bridge[i].transform.localPosition = new Vector3(bridge[i].transform.localPosition.x, bridge[i - 1].transform.localPosition.y);
                 }
                 else
                 {
