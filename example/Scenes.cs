@@ -12,11 +12,11 @@ using UnityEngine.UI;
 public static class Scenes
 {
     /// <summary>Track lengths (Finish x less the car's start x 0) of maps 1 to 6.</summary>
-    public static readonly float[] Lengths = { 100, 367, 150, 273, 1001, 200 };
+    public static readonly float[] Lengths = { 100, 367, 150, 273, 1001, 400 };
     static readonly float[][] FuelSpots =
     {
         new float[] { 50 }, new float[] { 100, 200, 300 }, new float[] { 75 }, new float[] { 90, 180 },
-        Enumerable.Range(1, 9).Select(i => i * 100f).ToArray(), new float[] { 150 },
+        Enumerable.Range(1, 9).Select(i => i * 100f).ToArray(), new float[] { 350 },
     };
 
     public static void Register()
