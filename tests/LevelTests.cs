@@ -67,7 +67,7 @@ public class LevelTests : GameTest
         Assert.Equal(new Vector3(0, 0.5f, 0), Find("BG Camera").transform.position);
         Run("release Gas", "press Brake", "wait 1.5");
         Assert.Equal(300, Car.frontWheel.motorSpeed);
-        Assert.Equal(-Car.transform.GetComponent<Rigidbody2D>().velocity.x / Mathf.Deg2Rad / 0.5f, 300, 1);
+        Assert.Equal(300, -Car.transform.GetComponent<Rigidbody2D>().velocity.x / Mathf.Deg2Rad / 0.5f, 1);
     }
 
     [Fact]

@@ -243,7 +243,7 @@ public class MenuTests : GameTest
         Assert.Contains("GoogleAnalytics: screen \"Пользователь вошёл в меню игры\"", log);
         UnityEngine.SceneManagement.SceneManager.LoadScene("Menu");
         Host.Frame();
-        Assert.Single(Host.All().Where(o => o.name == "Flurry"));
+        Assert.Single(Host.All(), o => o.name == "Flurry");
     }
 
     [Fact]
