@@ -180,7 +180,7 @@ namespace UnityEngine
             get { return parentValue ? parentValue.position + localPosition : localPosition; }
             set { localPosition = parentValue ? value - parentValue.position : value; }
         }
-        public Transform parent { get { return parentValue; } set { SetParent(value); } }
+        public Transform parent { get { return parentValue; } }
         public int childCount { get { return children.Count; } }
 
         public void SetParent(Transform p) { SetParent(p, true); }
