@@ -70,9 +70,11 @@ namespace UnityEngine
             StartPending();
             Send("Update");
             time += Time.deltaTime;
-            for (var due = invokes.FirstOrDefault(i => i.time <= time + 1e-6); !ReferenceEquals(due.target, null); due = invokes.FirstOrDefault(i => i.time <= time + 1e-6))
+            // An invoked method may invoke again, so the due list is read anew each time.
+            for (int i; (i = invokes.FindIndex(x => x.time <= time + 1e-6)) >= 0;)
             {
-                invokes.Remove(due);
+                var due = invokes[i];
+                invokes.RemoveAt(i);
                 if (due.target) Call(due.target, due.method);
             }
             Send("LateUpdate");
@@ -199,11 +201,11 @@ namespace UnityEngine
             invokes.RemoveAll(i => !i.target);
             destroys.RemoveAll(d => !d.obj);
             shownErrors.Clear();
-            var before = objects.ToList();
+            int first = objects.Count;
             suspend++;
             try { scenes[index].build(); }
             finally { suspend--; }
-            foreach (GameObject o in objects.Except(before).ToList())
+            foreach (GameObject o in objects.Skip(first).ToList())
                 if (o.activeInHierarchy) foreach (Component c in o.components.ToList()) Awake(c);
         }
 
