@@ -233,7 +233,10 @@ namespace UnityEngine
                 if (c is Text t) sb.Append(" \"").Append(t.text.Replace("\n", "\\n")).Append('"');
                 if (c is Image i) sb.Append(" image ").Append(i.color).Append(i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "");
                 if (c is Button b) sb.Append(b.interactable ? " [button]" : " [button, disabled]");
-                if (c is SpriteRenderer s) sb.Append(" sprite ").Append(s.color);
+                if (c is SpriteRenderer s) sb.Append(" sprite ").Append(s.color).Append(s.sortingOrder != 0 ? " order " + s.sortingOrder : "");
+                if (c is Scrollbar bar) sb.Append(" scroll ").Append(bar.value.ToString("0.##", CultureInfo.InvariantCulture));
+                if (c is MeshFilter f && f.mesh != null) sb.Append(" mesh ").Append(f.mesh.vertices.Length).Append(" vertices, ").Append(f.mesh.triangles.Length / 3).Append(" triangles");
+                if (c is AudioSource a) sb.Append(a.isPlaying ? " audio playing" : " audio stopped");
             }
             sb.Append('\n');
             foreach (Transform child in o.transform.children) Draw(child.gameObject, depth + 1, sb);
