@@ -18,7 +18,8 @@ public class ColliderToMesh : MonoBehaviour
 		pc2 = gameObject.GetComponent<PolygonCollider2D>();
 		
 		int totalPointCount = 0;
-		totalPointCount = pc2.GetTotalPointCount();
+		// The mesh is built from the first path, the one the Triangulator gets.
+		totalPointCount = pc2.points.Length;
 		
 		MeshFilter mf = GetComponent<MeshFilter>();
 		

@@ -340,10 +340,15 @@ public class Interface : MonoBehaviour
         PlayerPrefs.SetInt("Dollars", PlayerPrefs.GetInt("Dollars") - continueCost);
         continueCost *= 2;
 
+        // The run goes on: the loss's credit (the Lose panel's coins and bonus) is taken back, so
+        // the run's end credits all its coins once.
+        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - cs.coinsInt - int.Parse(LosePanel.transform.FindChild("Bonus").GetComponent<Text>().text));
+        coinsAdded = false;
+
         // Refuels to three quarters of the tank.
         cs.currentFuel = cs.fuelSize * 3f / 4f;
 
-        cs.gameObject.transform.localRotation = new Quaternion(0, 0, 0, 0);
+        cs.gameObject.transform.localRotation = Quaternion.identity;
 
         LosePanel.gameObject.SetActive(false);
         GamePanel.gameObject.SetActive(true);

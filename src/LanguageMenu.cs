@@ -375,7 +375,7 @@ public class LanguageMenu : MonoBehaviour {
             }
             // Same lock panels for cars 1, 3 and 4 as above.
             Canvas.transform.GetChild(2).GetChild(1).GetChild(1).GetChild(0).GetChild(1).GetChild(3).GetChild(0).GetComponent<Text>().text = "Mapa completo \"área de floresta\"";
-            Canvas.transform.GetChild(2).GetChild(1).GetChild(1).GetChild(0).GetChild(3).GetChild(3).GetChild(1).GetComponent<Text>().text = "Mapa completoу \"Inverno\" ou";
+            Canvas.transform.GetChild(2).GetChild(1).GetChild(1).GetChild(0).GetChild(3).GetChild(3).GetChild(1).GetComponent<Text>().text = "Mapa completo \"Inverno\" ou";
             Canvas.transform.GetChild(2).GetChild(1).GetChild(1).GetChild(0).GetChild(4).GetChild(3).GetChild(1).GetComponent<Text>().text = "Mapa completo \"Montanha 2\" ou";
             Canvas.transform.GetChild(2).GetChild(3).GetChild(0).GetComponent<Text>().text = "Veja vídeos diariamente para obter bônus. \nPara ver o vídeo bloqueado primeiro ver os outros.";
             for (int i = 0; i < 4; i++)

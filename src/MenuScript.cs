@@ -4,6 +4,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Text;
 using System.Net;
+using System.Globalization;
+using System.Threading;
 using AppodealAds.Unity.Api;
 using AppodealAds.Unity.Common;
 
@@ -45,8 +47,8 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
    
     private void Awake()
     {
-        // A blocking web request made in Awake, so menu start waits until it succeeds or throws.
-        isInternetConnections = CheckForInternetConnection();
+        // The web request runs off the main thread, so a slow network does not hold up the menu.
+        ThreadPool.QueueUserWorkItem(state => isInternetConnections = CheckForInternetConnection());
         Appodeal.initialize(appKey, Appodeal.NON_SKIPPABLE_VIDEO);
         Appodeal.setNonSkippableVideoCallbacks(this);
         // The "Coins" key marks a fresh install; all defaults are written together so the later
@@ -64,12 +66,11 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
             // An old date, so the first launch always counts as a new day and shows a reward.
             PlayerPrefs.SetString("LastTimePlayed", "01/01/2000");
             PlayerPrefs.SetString("Reward", "0.0.0.0.0");
-            // Cooldown stamps are stored as "HH:mm"; CheckDateForBonusVideo reads them back by
-            // fixed substring positions.
-            PlayerPrefs.SetString("MovieC1", "00:00");
-            PlayerPrefs.SetString("MovieC2", "00:00");
-            PlayerPrefs.SetString("MovieC3", "00:00");
-            PlayerPrefs.SetString("MovieD", "00:00");
+            // Cooldown stamps keep the date and time ("s" format); these are long past.
+            PlayerPrefs.SetString("MovieC1", "2000-01-01T00:00:00");
+            PlayerPrefs.SetString("MovieC2", "2000-01-01T00:00:00");
+            PlayerPrefs.SetString("MovieC3", "2000-01-01T00:00:00");
+            PlayerPrefs.SetString("MovieD", "2000-01-01T00:00:00");
             Save();
         }
         // Levels 2 to 6 start locked; level 1 has no lock key and is always playable.
@@ -123,8 +124,8 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
     {
         string formatedString;
         var time = DateTime.Now;
-        // TimeOfDay formats as "hh:mm:ss..."; the first 5 chars give e.g. "14:07".
-        formatedString = time.TimeOfDay.ToString().Substring(0, 5);
+        // The date and time, e.g. "2026-12-14T14:07:00".
+        formatedString = time.ToString("s");
         if (isDollarVideo == false)
         {
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 200);
@@ -175,38 +176,34 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
     }
 
     /// <summary>
-    /// Disables any video button watched less than 180 minutes ago. Times are minutes since
-    /// midnight, e.g. 14:07 gives 847.
+    /// Disables any video button watched less than 180 minutes ago. Each AmountTime is the
+    /// minutes from its stamp to now, dates included.
     /// </summary>
     private void CheckDateForBonusVideo()
     {
         var time = DateTime.Now;
-        int NowTime = int.Parse(time.TimeOfDay.ToString().Substring(0, 2)) * 60 + int.Parse(time.TimeOfDay.ToString().Substring(3, 2));
-        print(NowTime);
+        print(time);
         string movie1 = PlayerPrefs.GetString("MovieC1");
         string movie2 = PlayerPrefs.GetString("MovieC2");
         string movie3 = PlayerPrefs.GetString("MovieC3");
         string movieD = PlayerPrefs.GetString("MovieD");
-        int AmountTime1 = int.Parse(movie1.Substring(0, 2)) * 60 + int.Parse(movie1.Substring(3, 2));
-        int AmountTime2 = int.Parse(movie2.Substring(0, 2)) * 60 + int.Parse(movie2.Substring(3, 2));
-        int AmountTime3 = int.Parse(movie3.Substring(0, 2)) * 60 + int.Parse(movie3.Substring(3, 2));
-        int AmountTimeD = int.Parse(movieD.Substring(0, 2)) * 60 + int.Parse(movieD.Substring(3, 2));
-        // Math.Abs compares clock times only, so a video watched at 23:00 is also blocked at 01:00
-        // (difference 1320 is not < 180, so not here; but 22:00 vs 00:30 gives 1290, also not
-        // blocked).
-        if (Math.Abs(NowTime - AmountTime1) < 180)
+        double AmountTime1 = (time - DateTime.Parse(movie1, CultureInfo.InvariantCulture)).TotalMinutes;
+        double AmountTime2 = (time - DateTime.Parse(movie2, CultureInfo.InvariantCulture)).TotalMinutes;
+        double AmountTime3 = (time - DateTime.Parse(movie3, CultureInfo.InvariantCulture)).TotalMinutes;
+        double AmountTimeD = (time - DateTime.Parse(movieD, CultureInfo.InvariantCulture)).TotalMinutes;
+        if (Math.Abs(AmountTime1) < 180)
         {
             blockedMovie.transform.parent.parent.GetChild(1).GetComponent<Button>().interactable = false;
         }
-        if (Math.Abs(NowTime - AmountTime2) < 180)
+        if (Math.Abs(AmountTime2) < 180)
         {
             blockedMovie.transform.parent.parent.GetChild(2).GetComponent<Button>().interactable = false;
         }
-        if (Math.Abs(NowTime - AmountTime3) < 180)
+        if (Math.Abs(AmountTime3) < 180)
         {
             blockedMovie.transform.parent.parent.GetChild(3).GetComponent<Button>().interactable = false;
         }
-        if (Math.Abs(NowTime - AmountTimeD) < 180)
+        if (Math.Abs(AmountTimeD) < 180)
         {
             blockedMovie.transform.parent.parent.GetChild(0).GetComponent<Button>().interactable = false;
         }
@@ -250,9 +247,8 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
         {
             isShowReward = true;
         }
-        // Only days of the month are compared: a gap of more than one day resets the streak, e.g.
-        // day 5 after day 3.
-        if (time.Day - thisDay.Day > 1)
+        // A gap of more than one day resets the streak, e.g. day 5 after day 3.
+        if ((time.Date - thisDay.Date).TotalDays > 1)
         {
             PlayerPrefs.SetString("Reward", "0.0.0.0.0");
         }
@@ -299,6 +295,9 @@ public class MenuScript : MonoBehaviour, INonSkippableVideoAdListener
                 PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + int.Parse(RewardPanel.transform.GetChild(1).GetChild(n).GetChild(1).GetComponent<Text>().text));
             }
             //end reward
+            // Saved at once with the day, so a run killed before quitting does not pay it again.
+            PlayerPrefs.SetString("LastTimePlayed", time.ToString());
+            Save();
             for (int i = 0; i < 5; i++)
             {
                 if (int.Parse(rewardt[i]) == 1)

@@ -12,6 +12,7 @@ public class SmoothCamera : MonoBehaviour
     public GameObject bg;
     public WheelJoint2D sc;
     private Vector3 velocity = Vector3.zero;
+    private Vector3 bgVelocity = Vector3.zero;
     public float offsetx;
     public float offsety;
 
@@ -81,8 +82,8 @@ public class SmoothCamera : MonoBehaviour
                 BGposition.x = Camera.main.transform.position.x - 1;
             }
         }
-        // Uses the same velocity ref as the camera damp, so the two smoothings affect each other.
-        bg.transform.position = Vector3.SmoothDamp(bg.transform.position, BGposition, ref velocity, 1);
+        // The background keeps its own velocity, so its damp leaves the camera's alone.
+        bg.transform.position = Vector3.SmoothDamp(bg.transform.position, BGposition, ref bgVelocity, 1);
 
     }
 

@@ -46,6 +46,17 @@ public class LevelTests : GameTest
         Assert.Equal(outline.Select(p => (Vector3)p), mesh.vertices);
         Assert.Equal((outline.Length - 2) * 3, mesh.triangles.Length);
         Assert.Equal(outline.Length, mesh.uv.Length);
+
+        // A collider of two paths: the mesh is the first path's.
+        GameObject twoPaths = new GameObject("TwoPaths");
+        PolygonCollider2D collider = twoPaths.AddComponent<PolygonCollider2D>();
+        collider.points = new[] { new Vector2(0, 0), new Vector2(1, 0), new Vector2(1, 1), new Vector2(0, 1) };
+        collider.SetPath(1, new[] { new Vector2(2, 0), new Vector2(3, 0), new Vector2(3, 1) });
+        twoPaths.AddComponent<MeshFilter>();
+        twoPaths.AddComponent<MeshRenderer>();
+        twoPaths.AddComponent<ColliderToMesh>();
+        Assert.Equal(4, twoPaths.GetComponent<MeshFilter>().mesh.vertices.Length);
+        Assert.Equal(6, twoPaths.GetComponent<MeshFilter>().mesh.triangles.Length);
     }
 
     [Fact]
@@ -63,7 +74,12 @@ public class LevelTests : GameTest
         Assert.InRange(int.Parse(TextOf("meanSpeed")), 60, 157);
         Assert.Equal(((int)(50 - x)).ToString(), TextOf("fuel"));
         Assert.True(Car.grounded);
-        Assert.InRange(Find("Main Camera").transform.position.x - x, -1f, 1f);
+        Transform camera = Find("Main Camera").transform;
+        Assert.InRange(camera.position.x - x, -1f, 1f);
+        // At a steady speed the camera keeps pace with the car.
+        float cameraX = camera.position.x;
+        Host.Frame();
+        Assert.Equal(Car.transform.position.x - x, camera.position.x - cameraX, 3);
         Assert.Equal(new Vector3(0, 0.5f, 0), Find("BG Camera").transform.position);
         Run("release Gas", "press Brake", "wait 1.5");
         Assert.Equal(300, Car.frontWheel.motorSpeed);
@@ -163,17 +179,21 @@ public class LevelTests : GameTest
         Assert.Equal((int)Car.transform.position.x, PlayerPrefs.GetInt("Level6Record"));
         Assert.Equal("1", TextOf("LosePanel/Continue/Price/Amount"));
         Assert.True(Get<Button>("LosePanel/Continue").interactable);
-        int coins = PlayerPrefs.GetInt("Coins");
-        Assert.Equal(300 + Car.coinsInt + int.Parse(TextOf("LosePanel/Bonus")), coins);
+        Assert.Equal(300 + Car.coinsInt + int.Parse(TextOf("LosePanel/Bonus")), PlayerPrefs.GetInt("Coins"));
+        int lossCoins = Car.coinsInt;
+        Car.transform.localRotation = new Quaternion(0, 0, 0.5f, 0.866f);
         Run("click LosePanel/Continue");
         Assert.Equal(0, PlayerPrefs.GetInt("Dollars"));
         Assert.Equal(Car.fuelSize * 3 / 4, Car.currentFuel, 0);
+        Assert.Equal(Quaternion.identity, Car.transform.localRotation);
         Assert.False(Shown("LosePanel"));
         Run("press Gas");
         Until(() => Shown("LosePanel"), 30);
         Assert.Equal("2", TextOf("LosePanel/Continue/Price/Amount"));
         Assert.False(Get<Button>("LosePanel/Continue").interactable);
-        Assert.Equal(coins, PlayerPrefs.GetInt("Coins"));
+        // The run's coins, those after the continue too, are credited once, with the last bonus.
+        Assert.True(Car.coinsInt > lossCoins);
+        Assert.Equal(300 + Car.coinsInt + int.Parse(TextOf("LosePanel/Bonus")), PlayerPrefs.GetInt("Coins"));
         Run("click LosePanel/Restart", "wait 0.02");
         Assert.False(Shown("LosePanel"));
         Assert.Equal(1, Time.timeScale);

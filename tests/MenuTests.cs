@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -28,6 +31,34 @@ public class MenuTests : GameTest
         Assert.False(Shown("Canvas/Panels/Reward"));
         Assert.True(Shown("Canvas/Panels/Maps") && Shown("MenuList") && Shown("CoinsText"));
         Assert.Equal("300", TextOf("CoinsText"));
+
+        // The reward is saved with its day at once: a run killed before quitting does not pay it again.
+        MenuScript.isFirstLoad = true;
+        Program.Start(prefs);
+        Assert.False(Shown("Canvas/Panels/Reward"));
+        Assert.Equal(300, PlayerPrefs.GetInt("Coins"));
+    }
+
+    [Fact]
+    public void MenuStartsWhileTheNetworkStalls()
+    {
+        // A proxy that takes the connection and never answers.
+        TcpListener stalled = new TcpListener(IPAddress.Loopback, 0);
+        stalled.Start();
+        IWebProxy proxy = WebRequest.DefaultWebProxy;
+        WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)stalled.LocalEndpoint).Port);
+        try
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            Start();
+            Assert.True(Shown("Canvas/Panels/Reward"));
+            Assert.InRange(clock.Elapsed.TotalSeconds, 0, 10);
+        }
+        finally
+        {
+            WebRequest.DefaultWebProxy = proxy;
+            stalled.Stop();
+        }
     }
 
     [Fact]
@@ -44,9 +75,9 @@ public class MenuTests : GameTest
         Assert.False(Shown("Canvas/Panels/Reward"));
         Assert.Equal(300, PlayerPrefs.GetInt("Coins"));
 
-        // A gap of more than one day of the month resets the streak before paying.
+        // A gap of more than one day resets the streak before paying.
         Start(() => { PlayerPrefs.SetString("LastTimePlayed", "01/01/2000"); PlayerPrefs.SetString("Reward", "1.1.0.0.0"); });
-        Assert.Equal(DateTime.Now.Day > 2 ? "1.0.0.0.0" : "1.1.1.0.0", PlayerPrefs.GetString("Reward"));
+        Assert.Equal("1.0.0.0.0", PlayerPrefs.GetString("Reward"));
     }
 
     [Fact]
@@ -104,7 +135,7 @@ public class MenuTests : GameTest
         Run("click Video1", "click Video2", "click Video3");
         Assert.Equal(300 + 600, PlayerPrefs.GetInt("Coins"));
         Assert.False(Get<Button>("Video1").interactable);
-        Assert.Equal(DateTime.Now.TimeOfDay.ToString().Substring(0, 2), PlayerPrefs.GetString("MovieC1").Substring(0, 2));
+        Assert.Equal(DateTime.Now.ToString("s").Substring(0, 13), PlayerPrefs.GetString("MovieC1").Substring(0, 13));
         Assert.False(Shown("LOCKED"));
         Assert.True(Get<Button>("VideoDollar").interactable);
         Run("click VideoDollar");
@@ -116,10 +147,12 @@ public class MenuTests : GameTest
     [Fact]
     public void BonusVideoCooldownLastsThreeHours()
     {
-        string stamp(int hoursAgo) { return DateTime.Now.AddHours(-hoursAgo).TimeOfDay.ToString().Substring(0, 5); }
-        Start(() => { PlayerPrefs.SetString("MovieC1", stamp(0)); PlayerPrefs.SetString("MovieC2", stamp(4)); });
+        string stamp(int hoursAgo) { return DateTime.Now.AddHours(-hoursAgo).ToString("s"); }
+        // The date counts: a video watched yesterday at this time is open again.
+        Start(() => { PlayerPrefs.SetString("MovieC1", stamp(0)); PlayerPrefs.SetString("MovieC2", stamp(4)); PlayerPrefs.SetString("MovieC3", stamp(24)); });
         Assert.False(Get<Button>("Video1").interactable);
         Assert.True(Get<Button>("Video2").interactable);
+        Assert.True(Get<Button>("Video3").interactable);
     }
 
     [Fact]

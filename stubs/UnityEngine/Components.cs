@@ -87,8 +87,19 @@ namespace UnityEngine
 
     public class PolygonCollider2D : Collider2D
     {
+        // points is the first path; SetPath adds the others.
         public Vector2[] points = new Vector2[0];
-        public int GetTotalPointCount() { return points.Length; }
+        Vector2[][] otherPaths = new Vector2[0][];
+        public int GetTotalPointCount() { return points.Length + otherPaths.Sum(p => p.Length); }
+
+        public void SetPath(int index, Vector2[] path)
+        {
+            if (index == 0) { points = path; return; }
+            var rest = otherPaths.ToList();
+            while (rest.Count < index) rest.Add(new Vector2[0]);
+            rest[index - 1] = path;
+            otherPaths = rest.ToArray();
+        }
 
         internal override bool Box(out Vector2 min, out Vector2 max)
         {
