@@ -17,9 +17,8 @@ public class ColliderToMesh : MonoBehaviour
 	{
 		pc2 = gameObject.GetComponent<PolygonCollider2D>();
 		
-		int totalPointCount = 0;
 		// The mesh is built from the first path, the one the Triangulator gets.
-		totalPointCount = pc2.points.Length;
+		int totalPointCount = pc2.points.Length;
 		
 		MeshFilter mf = GetComponent<MeshFilter>();
 		
@@ -41,13 +40,13 @@ public class ColliderToMesh : MonoBehaviour
 		}
 
 		Triangulator tr = new Triangulator(colliderPathPoints);
-		var triangules = tr.Triangulate();
+		var triangles = tr.Triangulate();
 
 		mesh.Clear();
 		// Vertices go in before triangles because Unity checks triangle indices against the vertex
 		// count.
 		mesh.vertices = verticesArray;
-		mesh.triangles = triangules;
+		mesh.triangles = triangles;
 		mesh.uv = uvArray;
 		mf.mesh = mesh;
 	}

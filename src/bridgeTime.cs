@@ -20,7 +20,7 @@ public class bridgeTime : MonoBehaviour {
         {
             // Clones share the parent and start from the original's y. offsetX grows by 0.176 each
             // time, so clone k sits at x+0.176·k.
-            GameObject helper = Instantiate(pieceOfBridge, transform) as GameObject;    //Создаём объект-помощник
+            GameObject helper = Instantiate(pieceOfBridge, transform);    //Создаём объект-помощник
             helper.transform.localPosition = new Vector3(pieceOfBridge.transform.localPosition.x + offsetX, pieceOfBridge.transform.localPosition.y);    //Ставим его в позицию - смещаемся по оси Х
             bridge[i + 1] = helper; //Добавляем элемент в массив
             offsetX += 0.176f;      //Увеличиваем смещение
