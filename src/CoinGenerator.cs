@@ -5,10 +5,10 @@ public class CoinGenerator : MonoBehaviour {
 
 
 	private int howMuchToPlant = 6;
-	private int Intencity = 30; //one fish per n-ths points
+	private int Intencity = 30; //one coin per n-ths points
 
 
-	private GameObject currentLevel; 
+	private GameObject currentLevelMap; 
 
 
 //получить список координат OFFLINE для полигонов уровня
@@ -20,13 +20,13 @@ public class CoinGenerator : MonoBehaviour {
 
 		// LevelNumber is 1-based, so level N is child N-1; each level needs "Map" and "Coins"
 		// children.
-		currentLevel = transform.GetChild(Interface.LevelNumber-1).FindChild("Map").gameObject;
-		int mapsCount = currentLevel.transform.childCount;
+		currentLevelMap = transform.GetChild(Interface.LevelNumber-1).FindChild("Map").gameObject;
+		int mapsCount = currentLevelMap.transform.childCount;
 		maps = new GameObject[mapsCount];
 
 		//fill maps array
 		for (int i = 0; i < mapsCount; i++) {
-			maps[i] = currentLevel.transform.GetChild(i).gameObject;
+			maps[i] = currentLevelMap.transform.GetChild(i).gameObject;
 		}
 
 		//for each map fill poligon points
@@ -52,11 +52,11 @@ public class CoinGenerator : MonoBehaviour {
 				if (j>15 && j%Intencity == 0) {//_________________добавлен фильтр на начало уровня.
 					// Coin k goes at point j+k, so each spot gives a row of six along the ground.
 					for (int k = 0; k < howMuchToPlant; k++) {
-						GameObject fish = Instantiate(coinPrefab, maps[i].transform);
-						fish.transform.localPosition = new Vector2(PointsOfMapPolygon[i][j+k].x, PointsOfMapPolygon[i][j+k].y+0.2f);
+						GameObject coin = Instantiate(coinPrefab, maps[i].transform);
+						coin.transform.localPosition = new Vector2(PointsOfMapPolygon[i][j+k].x, PointsOfMapPolygon[i][j+k].y+0.2f);
 						// Position is set in the map's local space first; reparenting keeps that
 						// world position.
-						fish.transform.SetParent(transform.GetChild(Interface.LevelNumber-1).FindChild("Coins").transform);
+						coin.transform.SetParent(transform.GetChild(Interface.LevelNumber-1).FindChild("Coins").transform);
 					}
 				}
 			}
