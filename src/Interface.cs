@@ -54,7 +54,7 @@ public class Interface : MonoBehaviour
     int continueCost = 1;
 
     GameObject[] FuelOnMap;
-    int currentFuel;
+    int nextFuelSpot;
 
     Image MapProgressBar;
     Image MapRecordBar;
@@ -126,13 +126,13 @@ public class Interface : MonoBehaviour
         mapsLength = FinishSpot.transform.position.x - Cars[currentCarId].transform.position.x;
 
         // The order of the "Benzino" children is the order in which fuel spots are reached.
-        // currentFuel indexes into this array.
+        // nextFuelSpot indexes into this array.
         FuelOnMap = new GameObject[GameObject.Find("Benzino").transform.childCount];
         for (int i = 0; i < FuelOnMap.Length; i++)
         {
             FuelOnMap[i] = GameObject.Find("Benzino").transform.GetChild(i).gameObject;
         }
-        currentFuel = 0;
+        nextFuelSpot = 0;
         // The record bar shows the best distance as a share of the track, e.g. a record of 250 on
         // a 1000-long map fills 0.25.
         MapRecordBar.fillAmount = record / mapsLength;
@@ -200,18 +200,18 @@ public class Interface : MonoBehaviour
     {
         // Clamped at the number of spots, so Update never indexes past the last one. At that point
         // it shows "-".
-        if (currentFuel != FuelOnMap.Length)
-            currentFuel += 1;
+        if (nextFuelSpot != FuelOnMap.Length)
+            nextFuelSpot += 1;
     }
     void Update()
     {
 
 
-        if (currentFuel != FuelOnMap.Length)
+        if (nextFuelSpot != FuelOnMap.Length)
         {
             // Distance left to the next fuel spot, truncated. For example, car at x 40 and spot at
             // x 100 gives "60". It goes negative after passing a spot until IncFuel is called.
-            fuelText.text = (int)(-(currentCar.transform.GetChild(0).transform.position.x - FuelOnMap[currentFuel].transform.position.x)) + "";
+            fuelText.text = (int)(-(currentCar.transform.GetChild(0).transform.position.x - FuelOnMap[nextFuelSpot].transform.position.x)) + "";
 
         }
         else
