@@ -10,21 +10,21 @@ public class PlatformHorizontal : MonoBehaviour
     public float holdTimer = 3;
     public bool is2 = true;
     public bool is1 = false;
-    private GameObject obj1;
-    private GameObject obj2;
-    private Vector3 target1;
-    private Vector3 target2;
+    private GameObject leftMarker;
+    private GameObject rightMarker;
+    private Vector3 leftTarget;
+    private Vector3 rightTarget;
     
 
     void Awake()
     {
-        obj1 = transform.GetChild(1).gameObject; //LEFT
-        obj2 = transform.GetChild(2).gameObject; //RIGHT
-        target1 = obj1.transform.localPosition;
-        target2 = obj2.transform.localPosition;
-        obj1.transform.SetParent(null);
-        obj2.transform.SetParent(null);
-        print(target1 + "and" + target2);
+        leftMarker = transform.GetChild(1).gameObject; //LEFT
+        rightMarker = transform.GetChild(2).gameObject; //RIGHT
+        leftTarget = leftMarker.transform.localPosition;
+        rightTarget = rightMarker.transform.localPosition;
+        leftMarker.transform.SetParent(null);
+        rightMarker.transform.SetParent(null);
+        print(leftTarget + "and" + rightTarget);
 
     }
 
