@@ -155,9 +155,7 @@ public class Tuning : MonoBehaviour {
                 if (toUMo <= maxTuning && (PlayerPrefs.GetInt("Coins") >= costMotor[toUMo - 1]))
                 {
                     carforT[carPart] = toUMo.ToString();
-                    // The literal "f" must stay equal to del, or the next Split will not separate
-                    // the fields.
-                    string dataTo = carforT[0] + "f" + carforT[1] + "f" + carforT[2] + "f" + carforT[3] + "f" + carforT[4] + "f" + carforT[5];
+                    string dataTo = carforT[0] + del + carforT[1] + del + carforT[2] + del + carforT[3] + del + carforT[4] + del + carforT[5];
                     PlayerPrefs.SetString("Tuning" + tuningingCar, dataTo);
                     // Coins are deducted only after the new level has been stored, and both
                     // changes happen inside the same affordability check.
@@ -180,7 +178,7 @@ public class Tuning : MonoBehaviour {
                 if (toUTr <= maxTuning && (PlayerPrefs.GetInt("Coins") >= costTransmission[toUTr - 1]))
                 {
                     carforT[carPart] = toUTr.ToString();
-                    string dataTo = carforT[0] + "f" + carforT[1] + "f" + carforT[2] + "f" + carforT[3] + "f" + carforT[4] + "f" + carforT[5];
+                    string dataTo = carforT[0] + del + carforT[1] + del + carforT[2] + del + carforT[3] + del + carforT[4] + del + carforT[5];
                     PlayerPrefs.SetString("Tuning" + tuningingCar, dataTo);
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - costTransmission[toUTr - 1]);
                     detailsPanel.GetChild(0).Find("transmission").GetChild(0).GetComponent<Image>().fillAmount = tuningProgress[toUTr - 1];
@@ -199,7 +197,7 @@ public class Tuning : MonoBehaviour {
                 if (toUBr <= maxTuning && (PlayerPrefs.GetInt("Coins") >= costBrake[toUBr - 1]))
                 {
                     carforT[carPart] = toUBr.ToString();
-                    string dataTo = carforT[0] + "f" + carforT[1] + "f" + carforT[2] + "f" + carforT[3] + "f" + carforT[4] + "f" + carforT[5];
+                    string dataTo = carforT[0] + del + carforT[1] + del + carforT[2] + del + carforT[3] + del + carforT[4] + del + carforT[5];
                     PlayerPrefs.SetString("Tuning" + tuningingCar, dataTo);
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - costBrake[toUBr - 1]);
                     detailsPanel.GetChild(0).Find("brake").GetChild(0).GetComponent<Image>().fillAmount = tuningProgress[toUBr - 1];
@@ -218,7 +216,7 @@ public class Tuning : MonoBehaviour {
                 if (toUNi <= maxTuning && (PlayerPrefs.GetInt("Coins") >= costNitro[toUNi - 1]))
                 {
                     carforT[carPart] = toUNi.ToString();
-                    string dataTo = carforT[0] + "f" + carforT[1] + "f" + carforT[2] + "f" + carforT[3] + "f" + carforT[4] + "f" + carforT[5];
+                    string dataTo = carforT[0] + del + carforT[1] + del + carforT[2] + del + carforT[3] + del + carforT[4] + del + carforT[5];
                     PlayerPrefs.SetString("Tuning" + tuningingCar, dataTo);
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - costNitro[toUNi - 1]);
                     detailsPanel.GetChild(0).Find("nitro").GetChild(0).GetComponent<Image>().fillAmount = tuningProgress[toUNi - 1];
@@ -237,7 +235,7 @@ public class Tuning : MonoBehaviour {
                 if (toUBe <= maxTuning && (PlayerPrefs.GetInt("Coins") >= costBenzino[toUBe - 1]))
                 {
                     carforT[carPart] = toUBe.ToString();
-                    string dataTo = carforT[0] + "f" + carforT[1] + "f" + carforT[2] + "f" + carforT[3] + "f" + carforT[4] + "f" + carforT[5];
+                    string dataTo = carforT[0] + del + carforT[1] + del + carforT[2] + del + carforT[3] + del + carforT[4] + del + carforT[5];
                     PlayerPrefs.SetString("Tuning" + tuningingCar, dataTo);
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - costBenzino[toUBe - 1]);
                     detailsPanel.GetChild(0).Find("benzino").GetChild(0).GetComponent<Image>().fillAmount = tuningProgress[toUBe - 1];
@@ -256,7 +254,7 @@ public class Tuning : MonoBehaviour {
                 if (toUTi <= maxTuning && (PlayerPrefs.GetInt("Coins") >= costTires[toUTi - 1]))
                 {
                     carforT[carPart] = toUTi.ToString();
-                    string dataTo = carforT[0] + "f" + carforT[1] + "f" + carforT[2] + "f" + carforT[3] + "f" + carforT[4] + "f" + carforT[5];
+                    string dataTo = carforT[0] + del + carforT[1] + del + carforT[2] + del + carforT[3] + del + carforT[4] + del + carforT[5];
                     PlayerPrefs.SetString("Tuning" + tuningingCar, dataTo);
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - costTires[toUTi - 1]);
                     detailsPanel.GetChild(0).Find("tire").GetChild(0).GetComponent<Image>().fillAmount = tuningProgress[toUTi - 1];
