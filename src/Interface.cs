@@ -33,7 +33,7 @@ public class Interface : MonoBehaviour
     /// Set through SetLevel before this scene loads. It is 1-based, because LoadLevel activates
     /// child LevelNumber - 1 of "LEVELS".
     /// </summary>
-    public static int LevelNumber = new int();
+    public static int LevelNumber;
     public Image[] stars;
     int currentCarId;
     bool isPaused = false;
